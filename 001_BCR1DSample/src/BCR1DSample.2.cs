@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
+[module: DefaultCharSet(CharSet.Unicode)]
+
 namespace BCR1DSample
 {
 	/// <summary>

@@ -2,6 +2,8 @@ using System;
 using System.Runtime.InteropServices;
 using Microsoft.WindowsCE.Forms;
 
+[module: DefaultCharSet(CharSet.Unicode)]
+
 namespace MSRSample
 {
 	/// <summary>
