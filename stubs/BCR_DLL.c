@@ -4,11 +4,11 @@
  * by BCR_DLL_INPUT, in order; each call received is one line of the trace, the file named by
  * BCR_DLL_LOG or else standard error. A read is posted to the program's window through coredll.
  */
-#include <stdarg.h>
 #include <stdint.h>
-#include <stdio.h>
-#include <stdlib.h>
 #include <string.h>
+
+#define TRACE_VARIABLE "BCR_DLL_LOG"
+#include "trace.h"
 
 #define BARCODE_OK 2000
 #define BARCODE_ERROR_POWEROFF 2002
@@ -29,21 +29,6 @@ static uint16_t parameters[256];
 static FILE *input;
 static uint16_t data[1024];
 static size_t dataLength;
-
-static void trace(const char *format, ...)
-{
-	const char *path = getenv("BCR_DLL_LOG");
-	FILE *log = path ? fopen(path, "a") : stderr;
-	va_list args;
-	if (log == NULL)
-		return;
-	va_start(args, format);
-	vfprintf(log, format, args);
-	va_end(args);
-	fputc('\n', log);
-	if (log != stderr)
-		fclose(log);
-}
 
 static void append(uint16_t c)
 {
