@@ -13,8 +13,8 @@ namespace Tests
 	/// </summary>
 	public sealed class CardReaderTests : IDisposable
 	{
-		private static readonly string[] Boxes = { "EditTrack1", "EditTrack2", "EditTrack3", "EditTrack4" };
-		private static readonly string[] Captions = { "Track 1", "Track 2", "Track 3", "Raw data" };
+		internal static readonly string[] Boxes = { "EditTrack1", "EditTrack2", "EditTrack3", "EditTrack4" };
+		internal static readonly string[] Captions = { "Track 1", "Track 2", "Track 3", "Raw data" };
 		private readonly string input = Path.GetTempFileName();
 		private readonly string log = Path.GetTempFileName();
 		private readonly RunningProgram program;

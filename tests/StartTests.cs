@@ -31,8 +31,8 @@ namespace Tests
 		{
 			using (RunningProgram program = new RunningProgram(typeof(MSRSample.MSRSample).Assembly))
 			{
-				string[] boxes = { "EditTrack1", "EditTrack2", "EditTrack3", "EditTrack4" };
-				Assert.Equal(new[] { "Track 1", "Track 2", "Track 3", "Raw data" }, Array.ConvertAll(boxes, program.Shown));
+				string[] boxes = CardReaderTests.Boxes;
+				Assert.Equal(CardReaderTests.Captions, Array.ConvertAll(boxes, program.Shown));
 
 				object msgWin = program.Form.GetType().GetField("MsgWin", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program.Form);
 				IntPtr hwnd = (IntPtr)msgWin.GetType().GetProperty("Hwnd").GetValue(msgWin);
