@@ -29,16 +29,16 @@ namespace BCR1DSample
 			// over.
 			char[] cData = new char[1024];
 			string strData;
+			uint result;
 
 			switch( msg.Msg )
 			{
 				case BCR_DLL.WM_BARCODE_COMPLETE: // if read barcode data form driver
 					// The length passed here must match the size of cData, or the driver may write
 					// past the array; change both together.
-					BCR_DLL.CodeReadString(cData, 1024); // read barcode data
-					// new string(cData) copies all 1024 chars, so the string is always 1024 long
-					// and keeps the driver's terminating NUL and any zeros after it.
-					strData = new string(cData); // parse barcode buffer
+					result = BCR_DLL.CodeReadString(cData, 1024); // read barcode data
+					// The string ends at the driver's terminating NUL; a failed read shows nothing.
+					strData = result == BCR_DLL.BARCODE_OK ? new string(cData).TrimEnd('\0') : ""; // parse barcode buffer
 
 					// The form must expose TextBarData for this window to write each scan into.
 					msgform.TextBarData.Text = strData; // set value of barcode data

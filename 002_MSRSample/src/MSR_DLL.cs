@@ -128,25 +128,25 @@ namespace MSRSample
 				case MSR_DLL.WM_CARD_TRACK_1_RECEIVE:
 					// Keep the length equal to the array size.
 					MSR_DLL.MSRReadString(MSR_DLL.GET_TRK_1, Track1, 1024);
-					data = new string(Track1);
+					data = new string(Track1).TrimEnd('\0');
 					msgform.EditTrack1.Text = data;
 					break;
 
 				case MSR_DLL.WM_CARD_TRACK_2_RECEIVE:
 					MSR_DLL.MSRReadString(MSR_DLL.GET_TRK_2, Track2, 1024);
-					data = new string(Track2);
+					data = new string(Track2).TrimEnd('\0');
 					msgform.EditTrack2.Text = data;
 					break;
 
 				case MSR_DLL.WM_CARD_TRACK_3_RECEIVE:
 					MSR_DLL.MSRReadString(MSR_DLL.GET_TRK_3, Track3, 1024);
-					data = new string(Track3);
+					data = new string(Track3).TrimEnd('\0');
 					msgform.EditTrack3.Text = data;
 					break;
 
 				case MSR_DLL.WM_COMM_RXCHAR_COMPLETE:
 					MSR_DLL.MSRReadString(MSR_DLL.GET_ALL, rxdata, 1024);
-					data = new string(rxdata);
+					data = new string(rxdata).TrimEnd('\0');
 					msgform.EditTrack4.Text = data;
 					break;
 
