@@ -49,10 +49,10 @@ namespace Tests
 			return (T)Form.Invoke(action);
 		}
 
-		/// <summary>The text that a box shows: up to its first NUL.</summary>
+		/// <summary>The text that a box shows.</summary>
 		public string Shown(string box)
 		{
-			return On(() => Form.Controls[box].Text.Split('\0')[0]);
+			return On(() => Form.Controls[box].Text);
 		}
 
 		public void Click(string button)
