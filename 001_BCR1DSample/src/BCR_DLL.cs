@@ -79,10 +79,6 @@ namespace BCR1DSample
 	/// </summary>
 	internal class BCR_DLL
 	{
-		/// <summary>
-		/// The DllImport attributes below repeat this name as a literal, so changing this constant
-		/// alone does not change which library is loaded.
-		/// </summary>
 		public const string DLLName = "BCR_DLL.dll";
 
 
@@ -195,49 +191,49 @@ namespace BCR1DSample
 		///////////////////////////////////////////////////////////////////////////
 		// BCR_DLL interface function 
 		// Initializes the barcode engine
-		[DllImport("BCR_DLL.dll", SetLastError=true)]
+		[DllImport(DLLName, SetLastError=true)]
 		public static extern uint CodeOpen(IntPtr hAppWinHnd);
 
 
 		///////////////////////////////////////////////////////////////////////////
 		// BCR_DLL interface function 
 		// Uninitializes the barcode engine
-		[DllImport("BCR_DLL.dll", SetLastError=true)]
+		[DllImport(DLLName, SetLastError=true)]
 		public static extern uint CodeClose();
 
 
 		///////////////////////////////////////////////////////////////////////////
 		// BCR_DLL interface function 
 		// Get barcode drivier's version
-		[DllImport("BCR_DLL.dll", SetLastError=true)]
+		[DllImport(DLLName, SetLastError=true)]
 		public static extern uint CodeVersion();
 		
 
 		///////////////////////////////////////////////////////////////////////////
 		// BCR_DLL interface function 
 		// Get barcode data.
-		[DllImport("BCR_DLL.dll", SetLastError=true)]		
+		[DllImport(DLLName, SetLastError=true)]		
 		public static extern uint CodeRead(char [] a_pData, int length);
 
 
 		///////////////////////////////////////////////////////////////////////////
 		// BCR_DLL interface function 
 		// Get barcode string data.
-		[DllImport("BCR_DLL.dll", SetLastError=true)]		
+		[DllImport(DLLName, SetLastError=true)]		
 		public static extern uint CodeReadString(char [] a_pData, int length);
 
 
 		///////////////////////////////////////////////////////////////////////////
 		// BCR_DLL interface function 
 		// Set initialize setting 
-		[DllImport("BCR_DLL.dll", SetLastError=true)]	
+		[DllImport(DLLName, SetLastError=true)]	
 		public static extern uint CodeSetDefault();
 
 
 		///////////////////////////////////////////////////////////////////////////
 		// BCR_DLL interface function 
 		// Set barcode's parameter
-		[DllImport("BCR_DLL.dll", SetLastError=true)]
+		[DllImport(DLLName, SetLastError=true)]
 		public static extern uint CodeSetParameters(
 			char paramNumber	// index number
 			, char paramValue	// set value
@@ -248,20 +244,20 @@ namespace BCR1DSample
 		///////////////////////////////////////////////////////////////////////////
 		// BCR_DLL interface function 
 		// Start the barcode trigger.
-		[DllImport("BCR_DLL.dll", SetLastError=true)]
+		[DllImport(DLLName, SetLastError=true)]
 		public static extern uint CodeTriggerStart();
 
 
 		///////////////////////////////////////////////////////////////////////////
 		// BCR_DLL interface function
 		// Stop the barcode trigger.
-		[DllImport("BCR_DLL.dll", SetLastError=true)]
+		[DllImport(DLLName, SetLastError=true)]
 		public static extern uint CodeTriggerStop();
 
 		///////////////////////////////////////////////////////////////////////////
 		// BCR_DLL interface function 
 		// Set barcode buzzer
-		[DllImport("BCR_DLL.dll", SetLastError=true)]	
+		[DllImport(DLLName, SetLastError=true)]	
 		public static extern uint CodeSetBeep(bool bBeep);
 
 
