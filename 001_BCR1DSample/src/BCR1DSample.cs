@@ -350,7 +350,7 @@ namespace BCR1DSample
 		{
 			// This sends the same setting as TrgHost, so a start after choosing Blink runs in host
 			// mode again.
-			BCR_DLL.CodeSetParameters('\x8A', '\x08', true);
+			BCR_DLL.CodeSetParameters((char)BCR_DLL.BAR_SET_TRIGGER, (char)BCR_DLL.TRIGGER_HOST, true);
 			BCR_DLL.CodeTriggerStart();
 		}
 
@@ -371,24 +371,23 @@ namespace BCR1DSample
 
 		private void TrgHost_Click(object sender, System.EventArgs e)
 		{
-			BCR_DLL.CodeSetParameters('\x8A', '\x08', true);
+			BCR_DLL.CodeSetParameters((char)BCR_DLL.BAR_SET_TRIGGER, (char)BCR_DLL.TRIGGER_HOST, true);
 		}
 
 		private void TrgBlink_Click(object sender, System.EventArgs e)
 		{
 			// This differs from TrgHost only in the value, 7 instead of 8.
-			BCR_DLL.CodeSetParameters('\x8A', '\x07', true);
+			BCR_DLL.CodeSetParameters((char)BCR_DLL.BAR_SET_TRIGGER, (char)BCR_DLL.TRIGGER_BLINK, true);
 		}
 
 		private void AddID_Click(object sender, System.EventArgs e)
 		{
-			// Parameter '-' takes 2 here and 0 in DelCodeID_Click.
-			BCR_DLL.CodeSetParameters('-', '\x02', false);
+			BCR_DLL.CodeSetParameters((char)BCR_DLL.BAR_SET_CODEID, (char)BCR_DLL.ENABLE_CODEID, false);
 		}
 
 		private void DelCodeID_Click(object sender, System.EventArgs e)
 		{
-			BCR_DLL.CodeSetParameters('-', '\x00', false);
+			BCR_DLL.CodeSetParameters((char)BCR_DLL.BAR_SET_CODEID, (char)BCR_DLL.DISABLE_CODEID, false);
 		}
 
 		private void EnableEAN13_Click(object sender, System.EventArgs e)
@@ -458,69 +457,68 @@ namespace BCR1DSample
 				Suffix1 = Suffix1Len.ToCharArray();
 			}
 
-			// The value sent with '\xEB' adds 4 for a prefix, 1 for Suffix1 and 2 for Suffix2. For
-			// example, prefix and Suffix2 give case 4 and value 6. Case 0 sends 0.
+			// The value sent with BAR_SET_PRESUFFIX adds 4 for a prefix, 1 for Suffix1 and 2 for
+			// Suffix2. For example, prefix and Suffix2 give case 4 and value 6. Case 0 sends 0.
 			switch(Length)
 			{
 				case 0:
-					BCR_DLL.CodeSetParameters('\xEB', '\x00', false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.BAR_SET_PRESUFFIX, (char)BCR_DLL.SET_MODE_NONE, false);
 					break;
 
 				case 1:
-					BCR_DLL.CodeSetParameters('\xEB', '\x07', false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.BAR_SET_PRESUFFIX, (char)BCR_DLL.SET_MODE_PRESUF1SUF2, false);
 					// Every follow-up write is preceded by an 800 ms sleep on the UI thread. Case
 					// 1 therefore blocks the form for about 2.4 s. Keep the pause if more writes
 					// are added.
 					System.Threading.Thread.Sleep(800);
-					// 'i' carries the prefix character, 'h' Suffix1 and 'j' Suffix2. Each
-					// character is sent as typed.
-					BCR_DLL.CodeSetParameters('i', Prefix[0], false);
+					// Each character is sent as typed.
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.SET_PREFIX, Prefix[0], false);
 					System.Threading.Thread.Sleep(800);
-					BCR_DLL.CodeSetParameters('h', Suffix1[0], false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.SET_SUFFIX1, Suffix1[0], false);
 					System.Threading.Thread.Sleep(800);
-					BCR_DLL.CodeSetParameters('j', Suffix2[0], false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.SET_SUFFIX2, Suffix2[0], false);
 					break;	
 				
 				case 2:
-					BCR_DLL.CodeSetParameters('\xEB', '\x05', false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.BAR_SET_PRESUFFIX, (char)BCR_DLL.SET_MODE_PRESUF1, false);
 					System.Threading.Thread.Sleep(800);
-					BCR_DLL.CodeSetParameters('i', Prefix[0], false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.SET_PREFIX, Prefix[0], false);
 					System.Threading.Thread.Sleep(800);
-					BCR_DLL.CodeSetParameters('h', Suffix1[0], false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.SET_SUFFIX1, Suffix1[0], false);
 					break;	
 
 				case 3:
-					BCR_DLL.CodeSetParameters('\xEB', '\x04', false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.BAR_SET_PRESUFFIX, (char)BCR_DLL.SET_MODE_PRE, false);
 					System.Threading.Thread.Sleep(800);
-					BCR_DLL.CodeSetParameters('i', Prefix[0], false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.SET_PREFIX, Prefix[0], false);
 					break;	
 
 				case 4:
-					BCR_DLL.CodeSetParameters('\xEB', '\x06', false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.BAR_SET_PRESUFFIX, (char)BCR_DLL.SET_MODE_PRESUF2, false);
 					System.Threading.Thread.Sleep(800);
-					BCR_DLL.CodeSetParameters('i', Prefix[0], false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.SET_PREFIX, Prefix[0], false);
 					System.Threading.Thread.Sleep(800);
-					BCR_DLL.CodeSetParameters('j', Suffix2[0], false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.SET_SUFFIX2, Suffix2[0], false);
 					break;	
 
 				case 5:
-					BCR_DLL.CodeSetParameters('\xEB', '\x02', false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.BAR_SET_PRESUFFIX, (char)BCR_DLL.SET_MODE_SUF2, false);
 					System.Threading.Thread.Sleep(800);
-					BCR_DLL.CodeSetParameters('j', Suffix2[0], false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.SET_SUFFIX2, Suffix2[0], false);
 					break;	
 
 				case 6:
-					BCR_DLL.CodeSetParameters('\xEB', '\x03', false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.BAR_SET_PRESUFFIX, (char)BCR_DLL.SET_MODE_SUF1SUF2, false);
 					System.Threading.Thread.Sleep(800);
-					BCR_DLL.CodeSetParameters('h', Suffix1[0], false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.SET_SUFFIX1, Suffix1[0], false);
 					System.Threading.Thread.Sleep(800);
-					BCR_DLL.CodeSetParameters('j', Suffix2[0], false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.SET_SUFFIX2, Suffix2[0], false);
 					break;	
 
 				case 7:
-					BCR_DLL.CodeSetParameters('\xEB', '\x01', false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.BAR_SET_PRESUFFIX, (char)BCR_DLL.SET_MODE_SUF1, false);
 					System.Threading.Thread.Sleep(800);
-					BCR_DLL.CodeSetParameters('h', Suffix1[0], false);
+					BCR_DLL.CodeSetParameters((char)BCR_DLL.SET_SUFFIX1, Suffix1[0], false);
 					break;	
 								
 			}
