@@ -70,14 +70,14 @@ namespace MSRSample
             // A window titled MSR_MW means another program still holds the reader, so it is asked
             // to close first. PostMessage returns at once without waiting, so the one-second sleep
             // gives that program time to release the reader before it is opened here.
-            if (hWnd != (IntPtr)0)
+            if (hWnd != IntPtr.Zero)
             {
                 // Send close message to MSR_MW window
-                IntPtr ret = MSR_DLL.PostMessage(hWnd, 16, 0, 0);
+                MSR_DLL.PostMessage(hWnd, MSR_DLL.WM_CLOSE, 0, 0);
 
                 // wait 1000ms
                 System.Threading.Thread.Sleep(1000);
-            };
+            }
 
             // The reader is bound to the message window's handle, which relies on MsgWin having
             // been created in the constructor.
