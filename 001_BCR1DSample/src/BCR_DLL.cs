@@ -65,10 +65,8 @@ namespace BCR1DSample
 		[MTAThread]
 		static void Main() 
 		{
-			BCR1DSample mMain = new BCR1DSample();
-
 			// Blocks until the form closes, so the program ends when the form is closed.
-			Application.Run(mMain);
+			Application.Run(new BCR1DSample());
 		}
 	}
 
