@@ -408,58 +408,54 @@ namespace BCR1DSample
 			char[] Prefix = new char[1];
 			char[] Suffix1 = new char[1];
 			char[] Suffix2 = new char[1];
-			int    Length = 0;
-			string PrefixLen = APrefix.Text;
-			string Suffix1Len = ASuffix1.Text;
-			string Suffix2Len = ASuffix2.Text;
+			int    Combination = 0;
 
-			// Length is a case number, not a character count. A box counts only when it holds
-			// exactly one character. All three empty, or any box with two or more characters,
-			// leaves Length at 0 and takes case 0.
+			// A box counts only when it holds exactly one character. All three empty, or any box
+			// with two or more characters, leaves Combination at 0 and takes case 0.
 			if( APrefix.TextLength == 1 && ASuffix1.TextLength == 1 && ASuffix2.TextLength == 1 )
 			{
-				Length = 1;
-				Prefix = PrefixLen.ToCharArray();
-				Suffix1 = Suffix1Len.ToCharArray();
-				Suffix2 = Suffix2Len.ToCharArray();
+				Combination = 1;
+				Prefix = APrefix.Text.ToCharArray();
+				Suffix1 = ASuffix1.Text.ToCharArray();
+				Suffix2 = ASuffix2.Text.ToCharArray();
 			}
 			if( APrefix.TextLength == 1 && ASuffix1.TextLength == 1 && ASuffix2.TextLength == 0 )
 			{
-				Length = 2;
-				Prefix = PrefixLen.ToCharArray();
-				Suffix1 = Suffix1Len.ToCharArray();
+				Combination = 2;
+				Prefix = APrefix.Text.ToCharArray();
+				Suffix1 = ASuffix1.Text.ToCharArray();
 			}
 			if( APrefix.TextLength == 1 && ASuffix1.TextLength == 0 && ASuffix2.TextLength == 0 )
 			{
-				Length = 3;
-				Prefix = PrefixLen.ToCharArray();
+				Combination = 3;
+				Prefix = APrefix.Text.ToCharArray();
 			}
 			if( APrefix.TextLength == 1 && ASuffix1.TextLength == 0 && ASuffix2.TextLength == 1 )
 			{
-				Length = 4;
-				Prefix = PrefixLen.ToCharArray();
-				Suffix2 = Suffix2Len.ToCharArray();
+				Combination = 4;
+				Prefix = APrefix.Text.ToCharArray();
+				Suffix2 = ASuffix2.Text.ToCharArray();
 			}
 			if( APrefix.TextLength == 0 && ASuffix1.TextLength == 0 && ASuffix2.TextLength == 1 )
 			{
-				Length = 5;
-				Suffix2 = Suffix2Len.ToCharArray();
+				Combination = 5;
+				Suffix2 = ASuffix2.Text.ToCharArray();
 			}
 			if( APrefix.TextLength == 0 && ASuffix1.TextLength == 1 && ASuffix2.TextLength == 1 )
 			{
-				Length = 6;
-				Suffix1 = Suffix1Len.ToCharArray();
-				Suffix2 = Suffix2Len.ToCharArray();
+				Combination = 6;
+				Suffix1 = ASuffix1.Text.ToCharArray();
+				Suffix2 = ASuffix2.Text.ToCharArray();
 			}
 			if( APrefix.TextLength == 0 && ASuffix1.TextLength == 1 && ASuffix2.TextLength == 0 )
 			{
-				Length = 7;
-				Suffix1 = Suffix1Len.ToCharArray();
+				Combination = 7;
+				Suffix1 = ASuffix1.Text.ToCharArray();
 			}
 
 			// The value sent with BAR_SET_PRESUFFIX adds 4 for a prefix, 1 for Suffix1 and 2 for
 			// Suffix2. For example, prefix and Suffix2 give case 4 and value 6. Case 0 sends 0.
-			switch(Length)
+			switch(Combination)
 			{
 				case 0:
 					BCR_DLL.CodeSetParameters((char)BCR_DLL.BAR_SET_PRESUFFIX, (char)BCR_DLL.SET_MODE_NONE, false);
