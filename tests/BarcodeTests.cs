@@ -63,7 +63,7 @@ namespace Tests
 		public void EachSettingButtonSendsItsParameter()
 		{
 			foreach (string button in new[] { "BeepOn", "BeepOff", "TrgHost", "TrgBlink", "AddID", "DelCodeID",
-				"EnableEAN13", "DisableEAN13", "button1", "TriggerOff" })
+				"EnableEAN13", "DisableEAN13", "SetLength", "TriggerOff" })
 			{
 				program.Click(button);
 			}

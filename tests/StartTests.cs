@@ -19,7 +19,7 @@ namespace Tests
 				Assert.Equal(22, program.On(() => program.Form.Controls.Count));
 				foreach (string name in new[] { "BCROpen", "BCRClose", "TextBarData", "TriggerOn", "TriggerOff", "BeepOn", "BeepOff",
 					"TrgHost", "TrgBlink", "AddID", "DelCodeID", "APrefix", "ASuffix1", "ASuffix2", "AddPreSuf",
-					"EnableEAN13", "DisableEAN13", "button1" })
+					"EnableEAN13", "DisableEAN13", "SetLength" })
 				{
 					Assert.True(program.On(() => program.Form.Controls[name].Visible), name);
 				}

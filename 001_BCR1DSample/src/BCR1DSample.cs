@@ -34,7 +34,7 @@ namespace BCR1DSample
 		private System.Windows.Forms.Button    EnableEAN13;
 		private System.Windows.Forms.Button    DisableEAN13;
 		public System.Windows.Forms.TextBox TextBarData;
-		private System.Windows.Forms.Button    button1;
+		private System.Windows.Forms.Button    SetLength;
 		/// <summary>
 		/// 필수 디자이너 변수입니다.
 		/// </summary>
@@ -83,7 +83,7 @@ namespace BCR1DSample
             this.ASuffix2 = new System.Windows.Forms.TextBox();
             this.EnableEAN13 = new System.Windows.Forms.Button();
             this.DisableEAN13 = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.SetLength = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // BCROpen
@@ -260,14 +260,14 @@ namespace BCR1DSample
             this.DisableEAN13.Text = "Disable BARCODE_TYPE_CODE93";
             this.DisableEAN13.Click += new System.EventHandler(this.DisableEAN13_Click);
             // 
-            // button1
+            // SetLength
             // 
-            this.button1.Location = new System.Drawing.Point(26, 250);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(172, 22);
-            this.button1.TabIndex = 28;
-            this.button1.Text = "Length";
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.SetLength.Location = new System.Drawing.Point(26, 250);
+            this.SetLength.Name = "SetLength";
+            this.SetLength.Size = new System.Drawing.Size(172, 22);
+            this.SetLength.TabIndex = 28;
+            this.SetLength.Text = "Length";
+            this.SetLength.Click += new System.EventHandler(this.SetLength_Click);
             // 
             // BCR1DSample
             // 
@@ -275,7 +275,7 @@ namespace BCR1DSample
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(227, 282);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.SetLength);
             this.Controls.Add(this.DisableEAN13);
             this.Controls.Add(this.EnableEAN13);
             this.Controls.Add(this.ASuffix2);
@@ -520,7 +520,7 @@ namespace BCR1DSample
 			}
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void SetLength_Click(object sender, System.EventArgs e)
 		{
 			// This sends only parameter 0x14 with the fixed value 0. No text box input is read.
 			BCR_DLL.CodeSetParameters('\x14', '\x00', false);	
