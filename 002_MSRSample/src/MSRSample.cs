@@ -20,7 +20,7 @@ namespace MSRSample
         public System.Windows.Forms.TextBox EditTrack2;
         /// Track 3
         public System.Windows.Forms.TextBox EditTrack3;
-        /// Track 4
+        /// Raw data
         public System.Windows.Forms.TextBox EditTrack4;
 
         /// <summary>
